@@ -1,0 +1,46 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class Drogntouch : MonoBehaviour {
+    public GameObject canials;
+    public GameObject Drangon;
+    public bool hitfps;
+    public Text drognte;
+    Vector3 odlv;
+    float start;
+	// Use this for initialization
+	void Start () {
+        odlv = canials.transform.position;       
+	}
+    // Update is called once per frame
+    void Update () {
+        
+        // start is reset every frame, so the Lerp factor stays near zero and the panel sits at x =
+        // 200.
+        start = Time.time;
+        float end = odlv.x;
+        float star = 200.0f;
+        canials.transform.position = new Vector3(Mathf.Lerp(star, end, (Time.time - start) * 1), 0, 0);
+      
+        // Enter closes the dialogue and from then on the dragon replays its attack animation every
+        // frame.
+        if (Input.GetKeyDown(KeyCode.Return) == true)
+        {
+            canials.SetActive(false);
+            hitfps = true;
+        }
+        if (hitfps == true)
+        {
+            Drangon.GetComponent<Animation>().Play("attack 1");
+        }
+    }
+    private void OnControllerColliderHit(ControllerColliderHit hit)
+    {
+        print("龙函数");
+        if (hit.gameObject == Drangon)
+        {
+            print("撞上龙");
+            canials.SetActive(true);
+            drognte.text = "我是岛上的守护者，你已经突破了岛上的试炼，\n剩下的就是把船底补上对吗，打败我我就告诉你如何补上船底。";
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+public class
+LookAtCameraBehaviour
+: MonoBehaviour {
+void Start() { }
+/// <summary>
+/// Uses only the camera's X and Z so the object turns around its vertical axis without tilting.
+/// </summary>
+void Update() { if (Camera.current == null) { return; } transform.LookAt(new Vector3(Camera.current.transform.position.x, transform.position.y, Camera.current.transform.position.z)); }
+}

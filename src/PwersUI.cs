@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows the battery count through textures indexed by it, so both arrays need at least five
+/// entries, indexes 0 to 4.
+/// </summary>
+public class PwersUI : MonoBehaviour {
+    public Texture[] textures;
+    public RawImage imaged;
+    int chages;
+    public Texture[] main_texture;
+	public Renderer chargemeter;
+	// Use this for initialization
+	void Start () {
+        chages=0;	}
+	
+	// Update is called once per frame
+	void Update () {
+        GameObject man = GameObject.FindWithTag("GameController");
+       chages= man.GetComponent<AiCominikeshun>().change;
+        print("数组为" + chages);
+        // A count above 4 is lowered by one, so an index of 5 becomes 4.
+        if (chages > 4)
+        {
+            chages = chages - 1;
+           
+        }
+        //电池盒实时
+        imaged.texture = textures[chages];
+       
+         chargemeter.material.mainTexture = main_texture[chages];
+    }
+}

@@ -1,0 +1,37 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Touching the boat shows the win panel and returns to the HAjimaru scene three seconds later.
+/// </summary>
+public class QueneScript : MonoBehaviour {
+    GameObject saboat;
+    public GameObject wincan;//通关提示
+	// Use this for initialization
+	void Start () {
+        saboat = GameObject.Find("SailBoat_A");
+
+    }
+	
+	// Update is called once per frame
+	void Update () {
+        
+    }
+    private void OnControllerColliderHit(ControllerColliderHit hit)
+    {
+        if (hit.gameObject == saboat)
+        {
+            print("游戏结束");
+            wincan.SetActive(true);
+            StartCoroutine(startend());
+            
+        }
+    }
+    IEnumerator startend()
+    {
+        yield return new WaitForSeconds(3f);
+        SceneManager.LoadScene("HAjimaru");
+    }
+}
