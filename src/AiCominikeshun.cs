@@ -69,6 +69,7 @@ public class AiCominikeshun : MonoBehaviour
         {
             messagedorr();
         }
+        UIopen();
     }
     private void OnCollisionEnter(Collision fps)
     {

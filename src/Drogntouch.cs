@@ -10,13 +10,12 @@ public class Drogntouch : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         odlv = canials.transform.position;       
+        start = Time.time;
 	}
     // Update is called once per frame
     void Update () {
         
-        // start is reset every frame, so the Lerp factor stays near zero and the panel sits at x =
-        // 200.
-        start = Time.time;
+        // start is set once in Start, so the panel slides from x = 200 to its own x over one second.
         float end = odlv.x;
         float star = 200.0f;
         canials.transform.position = new Vector3(Mathf.Lerp(star, end, (Time.time - start) * 1), 0, 0);

@@ -25,6 +25,7 @@ public class QueneScript : MonoBehaviour {
         {
             print("游戏结束");
             wincan.SetActive(true);
+            GetComponent<gameCliya>().enabled = true;
             StartCoroutine(startend());
             
         }

@@ -4,18 +4,18 @@ using UnityEngine.UI;
 using UnityEngine;
 
 /// <summary>
-/// Test yields the request object, so whoever iterates it waits for the download to finish before
-/// the response text is logged.
+/// Test runs as a coroutine and yields the request object, so the response text is logged once the
+/// download has finished.
 /// </summary>
 public class WWWTest : MonoBehaviour {
     // Use this for initialization
     WWW  wwwTest;
 	void Start () {
-        Test();
+        StartCoroutine(Test());
         Debug.Log("jll");
 	}
 
-    IEnumerable Test()
+    IEnumerator Test()
     {
         Debug.Log("jll");
         wwwTest = new WWW("http://game-server.example/get_person_info.php?userid=xxx");
