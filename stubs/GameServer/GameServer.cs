@@ -23,9 +23,9 @@ public static class GameServer
         listener.Start();
         new Thread(() =>
         {
-            try
+            while (listener.IsListening)
             {
-                while (true)
+                try
                 {
                     HttpListenerContext context = listener.GetContext();
                     string user = context.Request.QueryString["userid"];
@@ -35,10 +35,10 @@ public static class GameServer
                     context.Response.OutputStream.Write(body);
                     context.Response.Close();
                 }
-            }
-            catch (Exception) when (!listener.IsListening)
-            {
-                // Stopped.
+                catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException || e is InvalidOperationException)
+                {
+                    // A dropped client, or the listener stopping.
+                }
             }
         }) { IsBackground = true }.Start();
         return listener;
