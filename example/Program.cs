@@ -48,7 +48,8 @@ public static class Program
                 case "axis": Input.axes[w[1]] = Number(w[2]); break;
                 case "touch":
                     GameObject wall = Named(rest);
-                    if (wall.GetComponent<Collider>() == null || wall.GetComponent<Collider>().isTrigger) { return new List<string> { rest + " is not solid: nothing to run into" }; }
+                    Collider solid = wall.GetComponent<Collider>();
+                    if (solid == null || solid.isTrigger) { return new List<string> { rest + " is not solid: nothing to run into" }; }
                     contacts = () => Player().SendMessage("OnControllerColliderHit", new ControllerColliderHit { gameObject = wall });
                     break;
                 case "enter":
