@@ -93,7 +93,7 @@ namespace UnityEngine
 
     public class Camera : Component
     {
-        public static Camera current => Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
+        public static Camera current => Engine.Active<Camera>().FirstOrDefault(c => c.enabled);
     }
 
     public class ControllerColliderHit

@@ -40,7 +40,7 @@ namespace UnityEngine
             Time.time = frame++ * Time.deltaTime;
             StartNew();
             Send("FixedUpdate");
-            foreach (Rigidbody body in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody>()))
+            foreach (Rigidbody body in Active<Rigidbody>())
             {
                 body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
             }
@@ -48,13 +48,10 @@ namespace UnityEngine
             Input.hovered?.SendMessage("OnMouseOver");
             StartNew();
             Send("Update");
-            foreach (var r in routines.ToList())
+            foreach (var r in routines.Where(r => !r.owner.gameObject.activeInHierarchy || Time.time >= r.due - 1e-4f).ToList())
             {
                 routines.Remove(r);
-                if (r.owner.gameObject.activeInHierarchy)
-                {
-                    if (Time.time < r.due - 1e-4f) { routines.Add(r); } else { StartCoroutine(r.owner, r.body); }
-                }
+                if (r.owner.gameObject.activeInHierarchy) { StartCoroutine(r.owner, r.body); }
             }
             Send("LateUpdate");
             GUI.drawn.Clear();
@@ -80,7 +77,10 @@ namespace UnityEngine
             }
         }
 
-        static IEnumerable<MonoBehaviour> Behaviours() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
+        // Components of type T on objects active in the hierarchy.
+        internal static List<T> Active<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
+
+        static IEnumerable<MonoBehaviour> Behaviours() => Active<MonoBehaviour>().Where(b => b.enabled).ToList();
 
         // Behaviours enabled on active objects, before their first FixedUpdate or Update.
         static void StartNew()
