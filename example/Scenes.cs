@@ -136,7 +136,7 @@ public static class Scenes
         npc.talking = npc.talkblue.GetComponent<Text>();
         dragonTalk.Drangon = Solid("Dragon", x: 30, z: 30);
         dragonTalk.Drangon.AddComponent<Animation>();
-        dragonTalk.canials = Panel("DragonPanel", x: 640);
+        dragonTalk.canials = Panel("DragonPanel", x: 640, y: 360);
         dragonTalk.drognte = dragonTalk.canials.GetComponent<Text>();
         Obj("SailBoat_A", z: -30).AddComponent<MeshCollider>().isTrigger = true;
         quene.wincan = Panel("WinPanel", "恭喜通关，你坐船离开了小岛！(按Esc键退出)");
@@ -178,7 +178,7 @@ public static class Scenes
 
         Obj("Spinner", x: -10).AddComponent<RotateBehaviour>().RotationAmount = new Vector3(0, 90, 0);
         Obj("Looker", y: 5).AddComponent<LookAtBehaviour>().Target = earth.transform;
-        Obj("MainCamera", y: 10, z: -20).AddComponent<Camera>();
+        Obj("MainCamera", y: 10, z: -20, tag: "MainCamera").AddComponent<Camera>();
         Obj("Billboard", x: 5, y: 3).AddComponent<LookAtCameraBehaviour>();
         GameObject scroller = Obj("Scroller", x: -10, z: 5);
         scroller.AddComponent<Renderer>();
@@ -216,10 +216,10 @@ public static class Scenes
     }
 
     // A screen panel, hidden until a script shows it.
-    static GameObject Panel(string name, string text = "", float x = 0)
+    static GameObject Panel(string name, string text = "", float x = 0, float y = 0)
     {
         GameObject o = Label(name, null, text, false).gameObject;
-        o.transform.localPosition = new Vector3(x, 0, 0);
+        o.transform.localPosition = new Vector3(x, y, 0);
         return o;
     }
 

@@ -71,9 +71,9 @@ public class GUIsetting : MonoBehaviour {
         }
       
 	}
-    void OnApplicationFocue()
+    void OnApplicationFocus(bool focus)
     {
-        ck = !ck;
+        ck = !focus;
     }
     void OnGUI()
     {

@@ -6,5 +6,5 @@ void Start() { }
 /// <summary>
 /// Uses only the camera's X and Z so the object turns around its vertical axis without tilting.
 /// </summary>
-void Update() { if (Camera.current == null) { return; } transform.LookAt(new Vector3(Camera.current.transform.position.x, transform.position.y, Camera.current.transform.position.z)); }
+void Update() { if (Camera.main == null) { return; } transform.LookAt(new Vector3(Camera.main.transform.position.x, transform.position.y, Camera.main.transform.position.z)); }
 }

@@ -150,7 +150,7 @@ public class GameTests
         Run("touch Dragon", "wait 1");
         Assert.True(Obj("DragonPanel").activeSelf);
         Assert.StartsWith("我是岛上的守护者", Part<Text>("DragonPanel").text);
-        Assert.Equal(640, Obj("DragonPanel").transform.position.x);
+        Assert.Equal(new Vector3(640, 360, 0), Obj("DragonPanel").transform.position);
         Run("key Return");
         Assert.False(Obj("DragonPanel").activeSelf);
         Assert.Equal("attack 1", Part<Animation>("Dragon").playing);

@@ -93,7 +93,7 @@ namespace UnityEngine
 
     public class Camera : Component
     {
-        public static Camera current => Engine.Active<Camera>().FirstOrDefault(c => c.enabled);
+        public static Camera main => Engine.Active<Camera>().FirstOrDefault(c => c.enabled && c.gameObject.tag == "MainCamera");
     }
 
     public class ControllerColliderHit
