@@ -109,7 +109,7 @@ public static class Program
         for (int i = 0; i < frames && !Application.quitting; i++)
         {
             Engine.Step(i == 0 ? contacts : null);
-            GUIsetting.PONIPE p = new GUIsetting.PONIPE();
+            GUIsetting.POINT p = new GUIsetting.POINT();
             GUIsetting.GetCursorPos(ref p);
             Input.mousePosition = new Vector3(p.X, Screen.height - p.Y, 0);
         }

@@ -6,14 +6,14 @@ using UnityEngine.SceneManagement;
 /// Escape opens the settings window; while it is closed its rect collapses to zero size.
 /// </summary>
 public class GUIsetting : MonoBehaviour {
-    bool windowace;
+    bool windowopen;
     Rect windrect = new Rect(400, 80, 240, 400);
     public bool ck;
-    public struct PONIPE { public int X; public int Y; }
+    public struct POINT { public int X; public int Y; }
     [DllImport("user32.dll", EntryPoint = "SetCursorPos")]
     public static extern int SetCursorPos(int x, int y);
     [DllImport("user32.dll", EntryPoint = "GetCursorPos")]
-    public static extern bool GetCursorPos(ref PONIPE ip);
+    public static extern bool GetCursorPos(ref POINT point);
 
     // Use this for initialization
     void Start ()
@@ -26,10 +26,10 @@ public class GUIsetting : MonoBehaviour {
         {
             print("按下了esc键");
             windrect = new Rect(400, 80, 240, 400);
-            windowace = true;
+            windowopen = true;
              
         }
-        if (windowace == false)
+        if (windowopen == false)
         {
             windrect=new Rect(0, 0, 0, 0);     
         }
@@ -44,28 +44,28 @@ public class GUIsetting : MonoBehaviour {
         {
             if (Input.mousePosition.x < 5)
             {
-                PONIPE END = new PONIPE();
-                if (GetCursorPos(ref END))
+                POINT point = new POINT();
+                if (GetCursorPos(ref point))
                 {
-                    SetCursorPos(END.X + 10, END.Y);
+                    SetCursorPos(point.X + 10, point.Y);
                 }
             }
             if (Input.mousePosition.y < 5)
             {
-                PONIPE END = new PONIPE();
-                if (GetCursorPos(ref END))
+                POINT point = new POINT();
+                if (GetCursorPos(ref point))
                 {
                     // Screen y grows downward while Unity's mouse y grows upward, so subtracting
                     // moves the cursor up, away from the bottom edge.
-                    SetCursorPos(END.X, END.Y - 10);
+                    SetCursorPos(point.X, point.Y - 10);
                 }
             }
             if (Input.mousePosition.x > Screen.width - 5)
             {
-                PONIPE END = new PONIPE();
-                if (GetCursorPos(ref END))
+                POINT point = new POINT();
+                if (GetCursorPos(ref point))
                 {
-                    SetCursorPos(END.X - 10, END.Y);
+                    SetCursorPos(point.X - 10, point.Y);
                 }
             }
         }
@@ -77,7 +77,7 @@ public class GUIsetting : MonoBehaviour {
     }
     void OnGUI()
     {
-        if (windowace == true)
+        if (windowopen == true)
         {
             print("window=true");
             windrect = GUI.Window(0, windrect, windowContain, "设置窗口");
@@ -87,7 +87,7 @@ public class GUIsetting : MonoBehaviour {
     /// <summary>
     /// The buttons are spaced 30 pixels apart starting at y = 150; the whole window can be dragged.
     /// </summary>
-    public void windowContain(int count)
+    public void windowContain(int windowID)
     {
         if (GUI.Button(new Rect(70, 150, 100, 20), "读取进度"))
         {
@@ -95,7 +95,7 @@ public class GUIsetting : MonoBehaviour {
         }
         if (GUI.Button(new Rect(70, 180, 100, 20), "保存进度"))
         {
-            plagsave();
+            playsave();
         }
         if (GUI.Button(new Rect(70, 210, 100, 20), "开启雾效"))
         {
@@ -116,7 +116,7 @@ public class GUIsetting : MonoBehaviour {
         if (GUI.Button(new Rect(70, 330, 100, 20), "关闭窗口"))
         {
             print("退出游戏");
-            windowace = false;
+            windowopen = false;
         }
             
         if (GUI.Button(new Rect(70, 360, 100, 20), "退出游戏"))
@@ -129,7 +129,7 @@ public class GUIsetting : MonoBehaviour {
     /// Only position is stored, under play_x, play_y and play_z; rotation and game progress are not
     /// saved.
     /// </summary>
-    void plagsave()
+    void playsave()
     {
         PlayerPrefs.SetFloat("play_x", this.gameObject.transform.position.x);
          PlayerPrefs.SetFloat("play_z", this.gameObject.transform.position.z);
