@@ -118,7 +118,7 @@ public class AiCominikeshun : MonoBehaviour
             if (change == 4)
             {
                 door(true, door_open_sound, "Idl1", hit.gameObject);
-                pointl.GetComponent<Light>().color = Color.green;
+                pointl.color = Color.green;
                 canves.SetActive(false);
             }
             else if (change < 4)

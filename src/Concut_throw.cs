@@ -18,7 +18,7 @@ public class Concut_throw : MonoBehaviour {
         if (Input.GetButtonDown("Fire1")&&canthrow==true)
         {
             gameObject.GetComponent<AudioSource>().PlayOneShot(clip_throw);
-            yezi = Instantiate(country, transform.position, transform.rotation) as Rigidbody;
+            yezi = Instantiate(country, transform.position, transform.rotation);
             yezi.velocity = transform.TransformDirection(Vector3.forward * 10);
             yezi.name = "Cocoust";
             // Stops the new coconut from colliding with the thrower's root collider right after

@@ -16,9 +16,7 @@ public class Drogntouch : MonoBehaviour {
     void Update () {
         
         // start is set once in Start, so the panel slides from x = 200 to its own position over one second.
-        float end = odlv.x;
-        float star = 200.0f;
-        canials.transform.position = new Vector3(Mathf.Lerp(star, end, (Time.time - start) * 1), odlv.y, odlv.z);
+        canials.transform.position = new Vector3(Mathf.Lerp(200.0f, odlv.x, Time.time - start), odlv.y, odlv.z);
       
         // Enter closes the dialogue and from then on the dragon replays its attack animation every
         // frame.

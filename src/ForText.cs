@@ -25,13 +25,9 @@ public class ForText : MonoBehaviour {
 	}
     private void OnControllerColliderHit(ControllerColliderHit hit)
     {
-        string cubeName = "Cube";
-        string cubeName2 = "Cube2";
-        string cubeCylind = "Capsule";
-        string cubeName3 = "Cylinder";
         // Each named object sets every listed renderer to one color: Cube red, Cube2 green,
         // Capsule yellow, Cylinder black.
-        if (hit.gameObject == GameObject.Find(cubeName))
+        if (hit.gameObject == GameObject.Find("Cube"))
         {
             foreach (var i in costo)
             {   
@@ -40,7 +36,7 @@ public class ForText : MonoBehaviour {
             }
             
         }
-        if (hit.gameObject == GameObject.Find(cubeName2))
+        if (hit.gameObject == GameObject.Find("Cube2"))
         {
                 foreach (var i in costo)
                 {
@@ -48,7 +44,7 @@ public class ForText : MonoBehaviour {
                 }
                
        }
-        if (hit.gameObject == GameObject.Find(cubeCylind))
+        if (hit.gameObject == GameObject.Find("Capsule"))
         {
                 foreach (var i in costo)
                 {
@@ -57,7 +53,7 @@ public class ForText : MonoBehaviour {
                
         }
 
-        if (hit.gameObject == GameObject.Find(cubeName3))
+        if (hit.gameObject == GameObject.Find("Cylinder"))
         {
                 foreach (var i in costo)
                 {

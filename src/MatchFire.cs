@@ -57,7 +57,7 @@ public class MatchFire : MonoBehaviour
     IEnumerator LightOn()
     {
         yield return new WaitForSeconds(3f);
-        lice.GetComponent<Light>().enabled = true;
+        lice.enabled = true;
         yield return new WaitForSeconds(7f);
         Light lights = GameObject.FindWithTag("Sizetag").GetComponent<Light>();
         lights.intensity = 1.0f;

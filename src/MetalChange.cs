@@ -39,7 +39,6 @@ public class MetalChange : MonoBehaviour {
             {
                 message.SetActive(true);
                 textis.GetComponent<Text>().text = "ぉめでとぅござぃます、任務クリーア";
-                GameObject luche = GameObject.Find("Luncher");
                 throupe.GetComponent<Concut_throw>().canthrow = false;
                 
 

@@ -15,7 +15,7 @@ void Start() { }
 void Update() {
 // Looked up every frame; the Animation must sit on the grandparent, so this object needs two
 // levels of parents.
-targetpot = transform.parent.transform.parent.GetComponent<Animation>();
+targetpot = transform.parent.parent.GetComponent<Animation>();
 if (Input.GetKeyDown(KeyCode.Return)) { mikaeshi.SetActive(false); }
 }
 void OnCollisionEnter(Collision thisobject) {

@@ -19,9 +19,9 @@ namespace UnityEngine
         }
 
         // Clones the object (or a component's object) with its components into the scene.
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject source = original as GameObject ?? ((Component)original).gameObject;
+            GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
             GameObject copy = new GameObject(source.name + "(Clone)") { tag = source.tag, activeSelf = source.activeSelf };
             foreach (Component c in source.components)
             {
@@ -32,7 +32,7 @@ namespace UnityEngine
             }
             copy.transform.position = position;
             copy.transform.rotation = rotation;
-            return original is Component component ? copy.components[source.components.IndexOf(component)] : copy;
+            return (T)(original is Component component ? copy.components[source.components.IndexOf(component)] : (Object)copy);
         }
     }
 
