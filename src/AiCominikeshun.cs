@@ -22,8 +22,8 @@ public class AiCominikeshun : MonoBehaviour
     public float timeslip;
     public Light pointl;
     public GameObject canves;
-    bool doorbl;
-    float doorfloat;
+    bool doormessage;
+    float doormessagetimer;
     public GameObject Superpow;
     public Text powemessage;
     public GameObject powful;
@@ -65,25 +65,25 @@ public class AiCominikeshun : MonoBehaviour
         {
             imageninnmu.SetActive(false);
         }
-        if (doorbl == true)
+        if (doormessage == true)
         {
-            messagedorr();
+            messagedoor();
         }
         UIopen();
     }
-    private void OnCollisionEnter(Collision fps)
+    private void OnCollisionEnter(Collision collision)
     {
         // The talk prompt stays enabled only while the body tagged AIZERO is in contact.
         GameObject aiobj = GameObject.FindWithTag("AIZERO");
-        if (fps.gameObject == aiobj)
+        if (collision.gameObject == aiobj)
         {
             this.gameObject.GetComponent<AIGUI>().enabled = true;
         }
     }
-    private void OnCollisionExit(Collision fps)
+    private void OnCollisionExit(Collision collision)
     {
         GameObject aiobj = GameObject.FindWithTag("AIZERO");
-        if (fps.gameObject == aiobj)
+        if (collision.gameObject == aiobj)
         {
             this.gameObject.GetComponent<AIGUI>().enabled = false;
         }
@@ -125,7 +125,7 @@ public class AiCominikeshun : MonoBehaviour
             {
                 print("显示主信息");
                 canves.SetActive(true);
-                doorbl = true;
+                doormessage = true;
             }
         }
         GameObject aiobj = GameObject.FindWithTag("AIZERO");
@@ -181,17 +181,17 @@ public class AiCominikeshun : MonoBehaviour
         }
     }
     /// <summary>
-    /// Hides the door hint once doorfloat passes three seconds, then resets the timer for the next
-    /// hit.
+    /// Hides the door hint once doormessagetimer passes three seconds, then resets the timer for the
+    /// next hit.
     /// </summary>
-    void messagedorr()
+    void messagedoor()
     {
-        doorfloat += Time.deltaTime;
-        if (doorbl == true && doorfloat > 3.0f)
+        doormessagetimer += Time.deltaTime;
+        if (doormessage == true && doormessagetimer > 3.0f)
         {
-            doorbl = false;
+            doormessage = false;
             canves.SetActive(false);
-            doorfloat = 0f;
+            doormessagetimer = 0f;
         }
     }
     public void open(GameObject door)

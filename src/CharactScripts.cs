@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class CharactScripts : MonoBehaviour {
 
-   Vector3 movedirction;
+   Vector3 movedirection;
     bool ground;
     float speed=6.0f;
     float jumpspeed = 8.0f;
     float gravity = 20.0f;
 	// Use this for initialization
 	void Start () {
-        movedirction=Vector3.zero;
+        movedirection=Vector3.zero;
 	}
 	
 	// Update is called once per frame
@@ -24,18 +24,18 @@ public class CharactScripts : MonoBehaviour {
     {
         if (ground)
         {
-            movedirction = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
-            movedirction = transform.TransformDirection(movedirction);
-            movedirction = movedirction * speed;
+            movedirection = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
+            movedirection = transform.TransformDirection(movedirection);
+            movedirection = movedirection * speed;
             if (Input.GetButton("Jump"))
             {
-                movedirction.y = jumpspeed;
+                movedirection.y = jumpspeed;
             }
         }
 
-        movedirction.y -= gravity * Time.deltaTime;
+        movedirection.y -= gravity * Time.deltaTime;
         CharacterController control= GetComponent<CharacterController>();
-        CollisionFlags flags=control.Move(movedirction * Time.deltaTime);
+        CollisionFlags flags=control.Move(movedirection * Time.deltaTime);
         // Grounded state comes from the last Move call, so the first step after Start always
         // counts as airborne.
         ground = (flags & CollisionFlags.CollidedBelow) != 0;

@@ -24,12 +24,12 @@ public class CollidersSci : MonoBehaviour {
         }
         
     }
-    private void OnTriggerEnter(Collider tigger)
+    private void OnTriggerEnter(Collider other)
     {
         GameObject text = GameObject.Find("Text");
-        if (tigger.gameObject.name != "Plane")
+        if (other.gameObject.name != "Plane")
         {
-            text.GetComponent<Text>().text = tigger.gameObject.name;
+            text.GetComponent<Text>().text = other.gameObject.name;
         }
     }
     /// <summary>

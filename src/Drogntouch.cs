@@ -5,18 +5,18 @@ public class Drogntouch : MonoBehaviour {
     public GameObject Drangon;
     public bool hitfps;
     public Text drognte;
-    Vector3 odlv;
+    Vector3 oldposition;
     float start;
 	// Use this for initialization
 	void Start () {
-        odlv = canials.transform.position;       
+        oldposition = canials.transform.position;       
         start = Time.time;
 	}
     // Update is called once per frame
     void Update () {
         
         // start is set once in Start, so the panel slides from x = 200 to its own position over one second.
-        canials.transform.position = new Vector3(Mathf.Lerp(200.0f, odlv.x, Time.time - start), odlv.y, odlv.z);
+        canials.transform.position = new Vector3(Mathf.Lerp(200.0f, oldposition.x, Time.time - start), oldposition.y, oldposition.z);
       
         // Enter closes the dialogue and from then on the dragon replays its attack animation every
         // frame.

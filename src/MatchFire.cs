@@ -13,7 +13,7 @@ public class MatchFire : MonoBehaviour
     public GameObject Firestart;
     public GameObject smoke;
     public Light lice;
-    bool matchpickep;
+    bool matchpicked;
     public GameObject tagmessage;
     public Text camptextl;
     public GameObject powerful;
@@ -28,9 +28,9 @@ public class MatchFire : MonoBehaviour
     {
         // Both flags are copied from AiCominikeshun every frame, so the collision check uses the
         // latest pickup state.
-        bool aitalmat = gameObject.GetComponent<AiCominikeshun>().aitalk;
-        matchpickep = gameObject.GetComponent<AiCominikeshun>().Araware;
-        if (aitalmat == true && Input.GetKeyDown(KeyCode.Return))
+        bool aitalk = gameObject.GetComponent<AiCominikeshun>().aitalk;
+        matchpicked = gameObject.GetComponent<AiCominikeshun>().Araware;
+        if (aitalk == true && Input.GetKeyDown(KeyCode.Return))
         {
             powerful.SetActive(false);
         }
@@ -38,8 +38,8 @@ public class MatchFire : MonoBehaviour
     
     private void OnControllerColliderHit(ControllerColliderHit hit)
     {
-        GameObject money = GameObject.Find("campfire");
-        if (hit.gameObject == money && matchpickep == true && fireOn == false)
+        GameObject campfire = GameObject.Find("campfire");
+        if (hit.gameObject == campfire && matchpicked == true && fireOn == false)
         
         {
             fireOn = true;

@@ -26,12 +26,12 @@ public class MetalChange : MonoBehaviour {
     private void OnTriggerEnter(Collider con)
     {
         print("走入发射区");
-        GameObject maison = GameObject.FindWithTag("GameController");
-        if (con.gameObject == maison)
+        GameObject player = GameObject.FindWithTag("GameController");
+        if (con.gameObject == player)
         {
             print("发射");
-            GameObject throupe = GameObject.Find("Luncher");
-            throupe.GetComponent<Concut_throw>().canthrow = true;
+            GameObject launcher = GameObject.Find("Luncher");
+            launcher.GetComponent<Concut_throw>().canthrow = true;
             // havewon is read from the root object, so this trigger must sit under the object that
             // holds TargetCount.
             haveed = transform.root.GetComponent<TargetCount>().havewon;
@@ -39,7 +39,7 @@ public class MetalChange : MonoBehaviour {
             {
                 message.SetActive(true);
                 textis.GetComponent<Text>().text = "ぉめでとぅござぃます、任務クリーア";
-                throupe.GetComponent<Concut_throw>().canthrow = false;
+                launcher.GetComponent<Concut_throw>().canthrow = false;
                 
 
 
@@ -60,11 +60,11 @@ public class MetalChange : MonoBehaviour {
     /// </summary>
     private void OnTriggerExit(Collider con)
     {
-        GameObject maison = GameObject.FindWithTag("GameController");
-        if (con.gameObject == maison)
+        GameObject player = GameObject.FindWithTag("GameController");
+        if (con.gameObject == player)
         {
-            GameObject throupe = GameObject.Find("Luncher");
-            throupe.GetComponent<Concut_throw>().canthrow = false;
+            GameObject launcher = GameObject.Find("Luncher");
+            launcher.GetComponent<Concut_throw>().canthrow = false;
             sheji.SetActive(false);
             message.SetActive(false);
         }

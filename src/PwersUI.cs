@@ -8,27 +8,27 @@ using UnityEngine.UI;
 public class PwersUI : MonoBehaviour {
     public Texture[] textures;
     public RawImage imaged;
-    int chages;
+    int charges;
     public Texture[] main_texture;
 	public Renderer chargemeter;
 	// Use this for initialization
 	void Start () {
-        chages=0;	}
+        charges=0;	}
 	
 	// Update is called once per frame
 	void Update () {
-        GameObject man = GameObject.FindWithTag("GameController");
-       chages= man.GetComponent<AiCominikeshun>().change;
-        print("数组为" + chages);
+        GameObject player = GameObject.FindWithTag("GameController");
+       charges= player.GetComponent<AiCominikeshun>().change;
+        print("数组为" + charges);
         // A count above 4 is lowered by one, so an index of 5 becomes 4.
-        if (chages > 4)
+        if (charges > 4)
         {
-            chages = chages - 1;
+            charges = charges - 1;
            
         }
         //电池盒实时
-        imaged.texture = textures[chages];
+        imaged.texture = textures[charges];
        
-         chargemeter.material.mainTexture = main_texture[chages];
+         chargemeter.material.mainTexture = main_texture[charges];
     }
 }

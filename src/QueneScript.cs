@@ -7,11 +7,11 @@ using UnityEngine.SceneManagement;
 /// Touching the boat shows the win panel and returns to the HAjimaru scene three seconds later.
 /// </summary>
 public class QueneScript : MonoBehaviour {
-    GameObject saboat;
+    GameObject sailboat;
     public GameObject wincan;//通关提示
 	// Use this for initialization
 	void Start () {
-        saboat = GameObject.Find("SailBoat_A");
+        sailboat = GameObject.Find("SailBoat_A");
 
     }
 	
@@ -21,7 +21,7 @@ public class QueneScript : MonoBehaviour {
     }
     private void OnControllerColliderHit(ControllerColliderHit hit)
     {
-        if (hit.gameObject == saboat)
+        if (hit.gameObject == sailboat)
         {
             print("游戏结束");
             wincan.SetActive(true);

@@ -16,7 +16,7 @@ if (targets == 3 && havewon == false) {
 targets = 0; GetComponent<AudioSource>().PlayOneShot(winsound);
 // Requires an object named powerCell with a powerColler component; it is enabled and shifted one
 // unit along local -X.
-GameObject eff = GameObject.Find("powerCell"); eff.GetComponent<powerColler>().enabled = true; eff.transform.Translate(-1.0f, 0, 0);
+GameObject powercell = GameObject.Find("powerCell"); powercell.GetComponent<powerColler>().enabled = true; powercell.transform.Translate(-1.0f, 0, 0);
 print("2位置移动"); havewon = true;
 }
 }

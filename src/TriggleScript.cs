@@ -5,11 +5,11 @@ TriggleScript
 
 void Start() { }
 void Update() { }
-void OnTriggerEnter(Collider tager) {
-GameObject eddw = GameObject.FindWithTag("GameController");
-if (tager.gameObject == eddw) {
+void OnTriggerEnter(Collider other) {
+GameObject player = GameObject.FindWithTag("GameController");
+if (other.gameObject == player) {
 // Calls Update by message on the tagged object, running its frame logic one extra time.
-eddw.SendMessage("Update");
+player.SendMessage("Update");
 }
 }
 }

@@ -6,7 +6,7 @@ public Vector3 vec; //定义一个三维向量类型,向量时既有大小又有
 float bla = 5f; //定义一个浮点类型数字是5f
 float sad; //定义一个flost值，等于bla的变量乘2f
 Color oldcolor;
-bool bollen;
+bool playing;
 void Start() {
 print("调用了其他物体的函数");
 }
@@ -19,10 +19,10 @@ transform.Rotate(0, 180 * Time.deltaTime, 0);
 }
 void OnMouseExit() { }
 /// <summary>
-/// bollen starts false, so the first click plays the audio and the next pauses it, alternating.
+/// playing starts false, so the first click plays the audio and the next pauses it, alternating.
 /// </summary>
 void OnMouseDown() {//鼠标按下物体时音乐暂停
-if (bollen == true) { gameObject.GetComponent<AudioSource>().Pause(); bollen = false; }//音乐暂停
-else { gameObject.GetComponent<AudioSource>().Play(); bollen = true; }//音乐播放
+if (playing == true) { gameObject.GetComponent<AudioSource>().Pause(); playing = false; }//音乐暂停
+else { gameObject.GetComponent<AudioSource>().Play(); playing = true; }//音乐播放
 }
 }
