@@ -3,17 +3,17 @@ public class
 VectorScripts
 : MonoBehaviour {
 public Vector3 vec; //定义一个三维向量类型,向量时既有大小又有方向的量
-float bla = 5f; //定义一个浮点类型数字是5f
-float sad; //定义一个flost值，等于bla的变量乘2f
+float number = 5f; //定义一个浮点类型数字是5f
+float doubled; //定义一个flost值，等于number的变量乘2f
 Color oldcolor;
 bool playing;
 void Start() {
 print("调用了其他物体的函数");
 }
 /// <summary>
-/// sad is 5 * 2 = 10, so vec is always (0, 10, 0).
+/// doubled is 5 * 2 = 10, so vec is always (0, 10, 0).
 /// </summary>
-void Update() { sad = bla * 2f; vec = new Vector3(0, sad, 0); }
+void Update() { doubled = number * 2f; vec = new Vector3(0, doubled, 0); }
 void OnMouseOver() { //鼠标移动到对应物体上进行旋转
 transform.Rotate(0, 180 * Time.deltaTime, 0);
 }
